@@ -1,0 +1,16 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class OpacityChange : MonoBehaviour {
+    public float TransperancyRate;
+    public GameObject bg;
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        Extensions.SetTransparency(bg.GetComponent<Image>(), TransperancyRate);
+    }
+}
