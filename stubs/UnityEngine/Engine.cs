@@ -31,6 +31,7 @@ namespace UnityEngine
             routines.Clear();
             SceneName = scene;
             BuildScene(scene);
+            StartScripts();
         }
 
         /// <summary>Runs one frame of the given length: Start where due, Update, coroutines, then a requested scene load.</summary>
@@ -38,13 +39,8 @@ namespace UnityEngine
         {
             Time.deltaTime = seconds * Time.timeScale;
             now += Time.deltaTime;
-            MonoBehaviour[] scripts = Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<MonoBehaviour>().ToArray();
-            foreach (MonoBehaviour script in scripts.Where(m => !m.started && m && m.gameObject.activeInHierarchy))
-            {
-                script.started = true;
-                script.Call("Start");
-            }
-            foreach (MonoBehaviour script in scripts.Where(m => m && m.gameObject.activeInHierarchy))
+            StartScripts();
+            foreach (MonoBehaviour script in Scripts().Where(m => m && m.gameObject.activeInHierarchy))
                 script.Call("Update");
             foreach (Routine routine in routines.ToArray())
                 if (!routine.owner || !routine.owner.gameObject.activeInHierarchy)
@@ -56,6 +52,21 @@ namespace UnityEngine
                 string scene = pending;
                 pending = null;
                 Load(scene);
+            }
+        }
+
+        static MonoBehaviour[] Scripts()
+        {
+            return Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<MonoBehaviour>().ToArray();
+        }
+
+        // Start runs once, before a script's first Update; a loaded scene's scripts start at once.
+        static void StartScripts()
+        {
+            foreach (MonoBehaviour script in Scripts().Where(m => !m.started && m && m.gameObject.activeInHierarchy))
+            {
+                script.started = true;
+                script.Call("Start");
             }
         }
 
