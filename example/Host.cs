@@ -201,8 +201,12 @@ public static class Host
         }
         foreach (MonoBehaviour script in Engine.Objects.SelectMany(g => g.GetComponents<MonoBehaviour>()).ToArray())
             Fill(script);
-        if (scene == "LevelSelection")
-            UnityEngine.Object.Destroy(Find("InstNotEnoughCash")); // the level select has no not-enough-cash notice
+        if (scene == "LevelSelection") // the level select has no not-enough-cash notice
+        {
+            NetworkCheck check = Find("NetworkCheck").GetComponent<NetworkCheck>();
+            UnityEngine.Object.Destroy(check.InstNotEnoughCash);
+            check.InstNotEnoughCash = null;
+        }
     }
 
     /// <summary>Points each empty public field at an object of its own named after the field; art and sounds are blank.</summary>

@@ -13,14 +13,14 @@ namespace UnityEngine
         public static string SceneName { get; private set; }
         public static readonly List<GameObject> Objects = new List<GameObject>();
         internal static string pending;
-        static float now;
+        static double now;
         static readonly List<Routine> routines = new List<Routine>();
 
         class Routine
         {
             public MonoBehaviour owner;
             public IEnumerator steps;
-            public float resume;
+            public double resume;
         }
 
         public static void Load(string scene)
