@@ -27,7 +27,7 @@ public class ButtonController : MonoBehaviour
         Accelerator.GetComponent<TruckControls>().OnRightUpPressed();
         Accelerator.GetComponent<TruckControls>().OnLeftUpPressed();
         // Turns the selected car to a yaw of 180 with zero roll.
-        GameManager.Instance.PlayerCars[StaticVariables.CarId].transform.rotation = Quaternion.Euler(GameManager.Instance.PlayerCars[StaticVariables.CarId].transform.rotation.x, 180f, 0);
+        GameManager.Instance.PlayerCars[StaticVariables.CarId].transform.rotation = Quaternion.Euler(GameManager.Instance.PlayerCars[StaticVariables.CarId].transform.eulerAngles.x, 180f, 0);
         
     }
 

@@ -21,10 +21,10 @@ public class NetworkCheck : MonoBehaviour {
                     using (StreamReader sr = new StreamReader(resp.GetResponseStream()))
                     {
                         char[] cs = new char[80];
-                        sr.Read(cs, 0, cs.Length);
-                        foreach (char ch in cs)
+                        int count = sr.Read(cs, 0, cs.Length);
+                        for (int i = 0; i < count; i++)
                         {
-                            html += ch;
+                            html += cs[i];
                         }
                     }
                 }

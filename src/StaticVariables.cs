@@ -98,6 +98,7 @@ public class StaticVariables : MonoBehaviour
         isAnimEnable = false;
         Speed = 0;
         Reverse = 0;
+        IsReversing = false;
         LeftRight = 0;
         isLevelStart = false;
         isLevelCompleted = false;

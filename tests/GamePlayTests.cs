@@ -227,9 +227,11 @@ public class GamePlayTests : SceneTests
         StaticVariables.isAnimEnable = true;
         StaticVariables.Speed = 1;
         StaticVariables.LeftRight = -1;
+        StaticVariables.IsReversing = true;
         StaticVariables.ParkingCounter = 3;
         Time.timeScale = 0;
         Host.Run("reset");
+        Assert.False(StaticVariables.IsReversing);
         Assert.False(StaticVariables.walking || StaticVariables.isAnimEnable);
         Assert.Equal(0, StaticVariables.Speed);
         Assert.Equal(0, StaticVariables.LeftRight);
