@@ -24,16 +24,15 @@ public class CarSelectionScript : MonoBehaviour
     public GameObject CarLockedScreen;
 
     /// <summary>
-    /// UnlockedCars holds the index of the car on display, not a count. Every navigation copies it
-    /// into StaticVariables.CarId.
+    /// The index of the car on display. Every navigation copies it into StaticVariables.CarId.
     /// </summary>
-    private int UnlockedCars;
+    private int ShownCar;
     void Start ()
     {
         // Selection always opens on car 0 with the back arrow hidden.
-        UnlockedCars = 0;
+        ShownCar = 0;
 
-        if (UnlockedCars == 0)
+        if (ShownCar == 0)
 
         {
             BackWardButtonSprite.SetActive(false);
@@ -56,11 +55,11 @@ public class CarSelectionScript : MonoBehaviour
         Debug.Log("InsideNext");
         // The current car is hidden before the index advances. Cars needs at least five entries
         // because the index reaches 4.
-        Cars[UnlockedCars].SetActive(false);
-        UnlockedCars++;
-        StaticVariables.CarId = UnlockedCars;
+        Cars[ShownCar].SetActive(false);
+        ShownCar++;
+        StaticVariables.CarId = ShownCar;
         Debug.Log("Car ID : " + StaticVariables.CarId);
-        Cars[UnlockedCars].SetActive(true);
+        Cars[ShownCar].SetActive(true);
         BackWardButtonSprite.SetActive(true);
 
         // Only i == CarId acts, so this just refreshes the lock UI for the shown car.
@@ -89,7 +88,7 @@ public class CarSelectionScript : MonoBehaviour
             }
         }
         // Index 4 is the last car, so the forward arrow hides there.
-        if (UnlockedCars == 4)
+        if (ShownCar == 4)
         {
             ForwardButtonSprite.SetActive(false);
 
@@ -99,11 +98,11 @@ public class CarSelectionScript : MonoBehaviour
 
     {
 
-        Cars[UnlockedCars].SetActive(false);
-        UnlockedCars--;
-        StaticVariables.CarId = UnlockedCars;
+        Cars[ShownCar].SetActive(false);
+        ShownCar--;
+        StaticVariables.CarId = ShownCar;
         Debug.Log("Car ID : " + StaticVariables.CarId);
-        Cars[UnlockedCars].SetActive(true);
+        Cars[ShownCar].SetActive(true);
         ForwardButtonSprite.SetActive(true);
         for (int i = 0; i < 5; i++)
 
@@ -129,7 +128,7 @@ public class CarSelectionScript : MonoBehaviour
         }
 
         // Index 0 is the first car, so the back arrow hides there.
-        if (UnlockedCars == 0)
+        if (ShownCar == 0)
 
         {
             BackWardButtonSprite.SetActive(false);

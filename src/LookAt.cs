@@ -3,7 +3,7 @@ using UnityEngine;
 public class LookAt : MonoBehaviour {
     public bool Player;
     public bool Car;
-    GameObject parkings;
+    GameObject target;
 	// Use this for initialization
 	void Start () {
 		
@@ -13,14 +13,14 @@ public class LookAt : MonoBehaviour {
 	void Update () {
         if (Player)
         {
-            parkings = GameObject.FindWithTag("GetInCar");
-            if (parkings)
-                gameObject.transform.LookAt(parkings.transform);
+            target = GameObject.FindWithTag("GetInCar");
+            if (target)
+                gameObject.transform.LookAt(target.transform);
             else
             {
-                parkings = GameObject.FindWithTag("Finish");
-                if (parkings)
-                    gameObject.transform.LookAt(parkings.transform);
+                target = GameObject.FindWithTag("Finish");
+                if (target)
+                    gameObject.transform.LookAt(target.transform);
                 else
                     gameObject.SetActive(false);
             }
@@ -28,14 +28,14 @@ public class LookAt : MonoBehaviour {
         }
         if (Car)
         {
-            parkings = GameObject.FindWithTag("GetOutCar");
-            if (parkings)
-                gameObject.transform.LookAt(parkings.transform);
+            target = GameObject.FindWithTag("GetOutCar");
+            if (target)
+                gameObject.transform.LookAt(target.transform);
             else
             {
-                parkings = GameObject.FindWithTag("PickFriend");
-                if (parkings)
-                    gameObject.transform.LookAt(parkings.transform);
+                target = GameObject.FindWithTag("PickFriend");
+                if (target)
+                    gameObject.transform.LookAt(target.transform);
                 else
                     gameObject.SetActive(false);
             }
