@@ -10,7 +10,7 @@ public class InfoViewer : MonoBehaviour {
 
     void Start () {
         Photo.sprite = Photos[StaticVariables.DateId];
-        LevelNo.text = GameManager.Instance.ToDualDigit(StaticVariables.levelId).ToString();
+        LevelNo.text = GameManager.Instance.ToDualDigit(StaticVariables.levelId);
         switch (StaticVariables.levelId)
         {
             case 1:

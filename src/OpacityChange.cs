@@ -11,6 +11,6 @@ public class OpacityChange : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        Extensions.SetTransparency(bg.GetComponent<Image>(), TransperancyRate);
+        bg.GetComponent<Image>().SetTransparency(TransperancyRate);
     }
 }

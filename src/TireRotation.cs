@@ -16,12 +16,12 @@ public class TireRotation : MonoBehaviour
         // Rotation is per frame, not per second: 1 degree about Y on display, else 15 about X.
         if (CarDisplay==true)
         {
-            transform.gameObject.transform.Rotate(0, 1, 0);
+            transform.Rotate(0, 1, 0);
         }
         
        else
         {
-            transform.gameObject.transform.Rotate(15, 0, 0);
+            transform.Rotate(15, 0, 0);
         }
 
 	}

@@ -15,7 +15,7 @@ public class TruckControls : MonoBehaviour
         // VehicleStandardInput, or the button handlers throw.
         PlayerCar = Cars.transform.GetChild(StaticVariables.CarId).gameObject;
         Debug.Log("playercar name is" + PlayerCar.name);
-        InputHandler = (EVP.VehicleStandardInput)PlayerCar.GetComponent<EVP.VehicleStandardInput>();
+        InputHandler = PlayerCar.GetComponent<EVP.VehicleStandardInput>();
     }
     public void OnButtonDownPressed()
     {
